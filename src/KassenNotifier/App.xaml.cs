@@ -1,6 +1,9 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media.Imaging;
 using Evreren.KassenNotifier.Type;
+using Evreren.KassenNotifier.Utility;
 using Evreren.Library.Kancolle;
 using Evreren.Library.Type;
 
@@ -24,6 +27,18 @@ namespace KassenNotifier
             {
                 this.OverridesTaskbarIconByNation(KassenNotifierConfig.Current.Defenseer);
             }
+        }
+
+        /// <summary>
+        /// タスクバーのアイコンを国家の旗にする
+        /// </summary>
+        /// <param name="nation">旗を使う国家</param>
+        private void OverridesTaskbarIconByNation(Nation nation)
+        {
+            var icon = BitmapFrame.Create(new Uri($"pack://application:,,,/{nation.GetDescription()}.ico"));
+
+            // OnStartupの時点ではまだMainWindowが無いため、起動が終わってから設定する
+            this.Dispatcher.InvokeAsync(() => this.MainWindow.Icon = icon);
         }
     }
 }

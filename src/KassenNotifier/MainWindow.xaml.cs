@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
@@ -16,6 +18,15 @@ namespace KassenNotifier
         public MainWindow()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// 閉じるときに最後に使用した日時を設定に保存する
+        /// </summary>
+        private void MainWindow_Closing(object sender, CancelEventArgs e)
+        {
+            KassenNotifierConfig.Current.LastUse = DateTime.Now;
+            KassenNotifierConfig.Save();
         }
     }
 }

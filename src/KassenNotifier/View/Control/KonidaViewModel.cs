@@ -2,12 +2,15 @@ using System;
 using System.Reactive.Linq;
 using System.Windows;
 using Reactive.Bindings;
+using Evreren.KassenNotifier.Model;
 using Evreren.KassenNotifier.Define;
 
 namespace Evreren.KassenNotifier.View.Control
 {
     public partial class KonidaViewModel
     {
+        private readonly KonidaModel library;
+
         public ReactiveProperty<bool> IsAttacker => this.library.IsAttacker;
 
         public ReactiveProperty<bool> IsClose => this.library.IsDanger;
@@ -19,6 +22,14 @@ namespace Evreren.KassenNotifier.View.Control
         public ReactiveCommand<string> CountDownSwiftCommand => this.library.SwiftKonidaCommand;
 
         public ReactiveProperty<string> CountDown => this.library.CountDown;
+
+        public ReactiveCommand LoadedCommand { get; } = new();
+
+        public KonidaViewModel(KonidaModel library)
+        {
+            this.library = library;
+            this.LoadedCommand.Subscribe(this.Reflesh);
+        }
 
         public void Reflesh()
         {

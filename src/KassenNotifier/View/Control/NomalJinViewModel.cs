@@ -2,16 +2,18 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Reactive.Bindings;
+using Evreren.KassenNotifier.Model;
 using Evreren.KassenNotifier.View.Control;
 using Evreren.Library.Type;
 using Evreren.KassenNotifier.Define;
-using Reactive.Bindings.Disposables;
 using System.Reactive.Disposables;
 
 namespace Evreren.KassenNotifier.View.Control
 {
     public partial class NomalJinViewModel
     {
+        private readonly NomalJinModel library;
+
         public ReactiveProperty<bool> IsAttacker => this.library.IsAttacker;
 
         public ReactiveProperty<DateTime?> NextTime => this.library.NextTime;
@@ -21,6 +23,14 @@ namespace Evreren.KassenNotifier.View.Control
         public ReactiveProperty<string> PopupTime => this.library.PopupTime;
 
         public ReactiveCommand ClickJinCommand => this.library.ClickCommand;
+
+        public ReactiveCommand LoadedCommand { get; } = new();
+
+        public NomalJinViewModel(NomalJinModel library)
+        {
+            this.library = library;
+            this.LoadedCommand.Subscribe(this.Reflesh);
+        }
 
         public void Reflesh()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using System.Windows;
 using Reactive.Bindings;
@@ -7,16 +8,22 @@ using Reactive.Bindings.Helpers;
 using Evreren.KassenNotifier.ViewModel.Page;
 using Evreren.KassenNotifier.Type;
 using Evreren.Library.Type;
-using Reactive.Bindings.Disposables;
 using System.Reactive.Disposables;
 
 namespace Evreren.KassenNotifier.ViewModel.Page
 {
     public partial class LoadingViewModel
     {
+        private readonly Subject<bool> loaded = new();
+
         public IObservable<bool> Loaded => this.loaded;
 
         public AsyncReactiveCommand LoadConfigCommand { get; } = new();
+
+        public LoadingViewModel()
+        {
+            this.LoadConfigCommand.Subscribe(this.LoadConfigCommandExecute);
+        }
 
         private async Task LoadConfigCommandExecute()
         {

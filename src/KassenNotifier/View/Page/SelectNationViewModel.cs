@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
@@ -7,9 +8,11 @@ using Reactive.Bindings;
 using Reactive.Bindings.Extensions;
 using Reactive.Bindings.Helpers;
 using Evreren.KassenNotifier.Type;
+using Evreren.KassenNotifier.Utility;
 using Evreren.KassenNotifier.ViewModel.Page;
 using Evreren.Library.Kancolle;
 using Evreren.Library.Type;
+using GameWindow;
 using Limitter = Evreren.Library.Application.Limitter<System.Windows.RoutedEventArgs, Evreren.Library.Kancolle.GameWindowNotFoundException>;
 #pragma warning disable
 
@@ -17,6 +20,11 @@ namespace Evreren.KassenNotifier.ViewModel.Page
 {
     public partial class SelectNationViewModel
     {
+        private readonly Subject<BattleFieldInfomationEventArgs> onSelected = new();
+        private readonly Subject<bool> onCancel = new();
+        private readonly ReactiveCollection<BattleFieldInfomation> battleFields = new();
+        private readonly ReactiveProperty<Visibility> closeButtonVisibility;
+
         public IObservable<BattleFieldInfomationEventArgs> OnSelected => this.onSelected;
         public IObservable<bool> OnCancel => this.onCancel;
 
@@ -25,6 +33,19 @@ namespace Evreren.KassenNotifier.ViewModel.Page
 
         public AsyncReactiveCommand GetBattleFieldsCommand { get; } = new();
         public ReactiveCommand CancelCommand { get; } = new();
+
+        /// <summary>
+        /// 選択された陣の陣取り状況。攻め手側が持つ陣がtrue、読み取れなければnull
+        /// </summary>
+        public bool[] JinStatus { get; private set; }
+
+        /// <param name="canCancel">閉じるボタンを表示するか</param>
+        public SelectNationViewModel(bool canCancel)
+        {
+            this.closeButtonVisibility = new(canCancel ? Visibility.Visible : Visibility.Collapsed);
+            this.GetBattleFieldsCommand.Subscribe(this.GetBattleFieldsCommandExecute);
+            this.CancelCommand.Subscribe(this.CancelCommandExecute);
+        }
 
         private async Task GetBattleFieldsCommandExecute()
         {
@@ -35,10 +56,44 @@ namespace Evreren.KassenNotifier.ViewModel.Page
                 // 敵の各国家について
                 foreach(var enemy in enemies)
                 {
-                    var infoAttacker = InfomationCreater(battleField, Nation.None, Nation.None);
+                    var infoAttacker = InfomationCreater(battleField, enemy, battleField.Defenseer);
                     this.battleFields.Add(infoAttacker);
                 }
             }
+        }
+
+        /// <summary>
+        /// ゲームの画面から戦場と、その攻め手側の国家を読み取る
+        /// </summary>
+        private (BattleField battleField, Nation[] enemies)[] GetBattleFields()
+        {
+            try
+            {
+                return GameClient.GetBattleFields().Select(battleField => (battleField, battleField.Attackers)).ToArray();
+            }
+            catch (GameWindowNotFoundException e)
+            {
+                MessageBox.Show(e.Message);
+                return Array.Empty<(BattleField, Nation[])>();
+            }
+        }
+
+        /// <summary>
+        /// 戦場の情報を作り、選択されたら陣取り状況を読み取るようにする
+        /// </summary>
+        private BattleFieldInfomation InfomationCreater(BattleField battleField, Nation attacker, Nation defenseer)
+        {
+            var info = new BattleFieldInfomation(battleField.Name, attacker, defenseer);
+            info.OnClick.Subscribe(this.SelectJinOrder);
+            return info;
+        }
+
+        /// <summary>
+        /// ゲームの画面から指定した陣の陣取り状況を読み取る
+        /// </summary>
+        private async Task GetJinStatus(int order)
+        {
+            this.JinStatus = await Task.Run(() => GameClient.GetJinStatus(order));
         }
 
         private void CancelCommandExecute()
@@ -75,6 +130,18 @@ namespace Evreren.KassenNotifier.ViewModel.Page
     /// </summary>
     public partial class BattleFieldInfomation
     {
+        private readonly Subject<BattleFieldInfomationEventArgs> onClick = new();
+
+        public BattleFieldInfomation(string fieldName, Nation attacker, Nation defenseer)
+        {
+            this.FieldName = fieldName;
+            this.Attacker = attacker;
+            this.AttackerName = attacker.GetDescription();
+            this.Defenseer = defenseer;
+            this.DefenseerName = defenseer.GetDescription();
+            this.ClickCommand.Subscribe(isAttacker => this.onClick.OnNext(new() { IsAttacker = isAttacker, BttleField = this }));
+        }
+
         /// <summary>
         /// 戦場名
         /// </summary>
