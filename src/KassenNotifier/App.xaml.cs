@@ -37,8 +37,8 @@ namespace KassenNotifier
         {
             var icon = BitmapFrame.Create(new Uri($"pack://application:,,,/{nation.GetDescription()}.ico"));
 
-            // OnStartupの時点ではまだMainWindowが無いため、起動が終わってから設定する
-            this.Dispatcher.InvokeAsync(() => this.MainWindow.Icon = icon);
+            // OnStartupの時点ではまだMainWindowが無いため、ウィンドウがアクティブになってから設定する
+            this.Activated += (sender, e) => this.MainWindow.Icon = icon;
         }
     }
 }

@@ -19,6 +19,9 @@ namespace Evreren.KassenNotifier.Model
         /// </summary>
         public ReactiveProperty<string> DisapearedTimeText { get; } = new();
 
+        /// <summary>
+        /// 時刻があるときだけ削除ボタンを表示する
+        /// </summary>
         public ReactiveProperty<Visibility> DeleteButtonVisibility { get; } = new(Visibility.Collapsed);
 
         /// <summary>

@@ -27,6 +27,9 @@ namespace Evreren.KassenNotifier.Model
         /// </summary>
         public ReadOnlyReactiveProperty<Nation> Side { get; }
 
+        /// <summary>
+        /// 次にポップアップする時刻 (HH:mm)
+        /// </summary>
         public ReactiveProperty<string> PopupTime { get; } = new();
 
         /// <summary>
