@@ -73,7 +73,11 @@ namespace Evreren.KassenNotifier.Model
                 return string.Empty;
             }
 
-            var left = value > DateTime.Now ? value - DateTime.Now : TimeSpan.Zero;
+            var left = value - DateTime.Now;
+            if (left < TimeSpan.Zero)
+            {
+                left = TimeSpan.Zero;
+            }
             return $"{(int)left.TotalMinutes:00}:{left.Seconds:00}";
         }
     }
