@@ -93,7 +93,14 @@ namespace Evreren.KassenNotifier.ViewModel.Page
         /// </summary>
         private async Task GetJinStatus(int order)
         {
-            this.JinStatus = await Task.Run(() => GameClient.GetJinStatus(order));
+            try
+            {
+                this.JinStatus = await Task.Run(() => GameClient.GetJinStatus(order));
+            }
+            catch (GameWindowNotFoundException)
+            {
+                this.JinStatus = null;
+            }
         }
 
         private void CancelCommandExecute()
@@ -103,7 +110,7 @@ namespace Evreren.KassenNotifier.ViewModel.Page
 
         private async void SelectJinOrder(BattleFieldInfomationEventArgs e)
         {
-            await this.GetJinStatus(1);
+            await this.GetJinStatus(this.battleFields.IndexOf(e.BttleField) + 1);
 
             this.onSelected.OnNext(e);
         }
