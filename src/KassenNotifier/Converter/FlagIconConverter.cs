@@ -14,8 +14,7 @@ namespace Evreren.KassenNotifier.Converter
         {
             if(value is Nation nation)
             {
-                string path = $@"{nation.GetDescription()}.ico";
-                return path;
+                return $"{nation.GetDescription()}.ico";
             }
             return null;
         }
